@@ -1,0 +1,16 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Shows the shared collected-item count once, when the scene starts.
+/// </summary>
+public class Collect_count : MonoBehaviour {
+	public Collect_count(){
+	}
+	// Use this for initialization
+	void Start () {
+
+		GetComponent<Text> ().text = Collection_count.Collect_Count.ToString ();
+	
+	}
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+
+/// <summary>
+/// Hides an item already collected in an earlier visit, using the static counter.
+/// </summary>
+public class Collection3 : MonoBehaviour {
+    public Collection3()
+    {
+        
+    }
+	// Use this for initialization
+	void Start () {
+	    if(Collection_count.Collect3 >= 1)
+        {
+            GetComponent<Renderer>().enabled = false;
+            GetComponent<BoxCollider>().enabled = false;
+        }
+        else
+        {
+            GetComponent<Renderer>().enabled = true;
+            GetComponent<BoxCollider>().enabled = true;
+        }
+	}
+
+}

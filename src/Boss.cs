@@ -49,6 +49,7 @@ public class Boss : MonoBehaviour
             Application.LoadLevelAsync("GameOver");
             Collection_count.Collect_Count--;
             dead_flag = true;
+            Enemy.Dead++;
         }
     }
 

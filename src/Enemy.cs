@@ -113,6 +113,7 @@ public class Enemy : MonoBehaviour {
                     Application.LoadLevelAsync("GameOver");
                     GameObject.Find("Count1").GetComponent<Image>().enabled = false;
                     dead_flag = true;
+                    Dead++;
                 }
                 // U uses the syringe: it clears the countdown, stops this zombie and starts its
                 // death.
@@ -136,6 +137,7 @@ public class Enemy : MonoBehaviour {
             {
             Application.LoadLevelAsync("GameOver");
             dead_flag = true;
+            Dead++;
             }
         }
         else

@@ -79,7 +79,7 @@ public class TouchAction : MonoBehaviour
                     // hidden until TouchAction2D shows it again.
                     fps.SendMessage("stop_Control");
 
-                    Cursor.visible = false;
+                    UnityEngine.Cursor.visible = false;
 
 
                 }
@@ -100,7 +100,7 @@ public class TouchAction : MonoBehaviour
 
                     fps.SendMessage("stop_Control");
 
-                    Cursor.visible = false;
+                    UnityEngine.Cursor.visible = false;
 
 
 
@@ -118,7 +118,7 @@ public class TouchAction : MonoBehaviour
 
                     fps.SendMessage("stop_Control");
                     
-                    Cursor.visible = false;
+                    UnityEngine.Cursor.visible = false;
 
 
                 }
@@ -151,7 +151,7 @@ public class TouchAction : MonoBehaviour
                     
                     fps.SendMessage("stop_Control");
 
-                    Cursor.visible = false;
+                    UnityEngine.Cursor.visible = false;
 
                 }
 

@@ -40,7 +40,7 @@ public class TouchAction2D : MonoBehaviour {
                     // popup opened.
                     fps.SendMessage("start_Control");
 
-                    Cursor.visible = true;
+                    UnityEngine.Cursor.visible = true;
 
 
 

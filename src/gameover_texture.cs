@@ -17,7 +17,5 @@ public class gameover_texture : MonoBehaviour {
 	// Update is called once per frame
 	void Update ()
     {
-        // Runs every frame on the movTexture field.
-        movTexture.Stop();
     }
 }

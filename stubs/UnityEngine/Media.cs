@@ -1,0 +1,131 @@
+// Stand-in for the Unity engine, written for this project: animation, sound, renderers, movies,
+// sprites and canvases, as state only; nothing is drawn or heard. A clip plays once: its time runs
+// at its speed each frame and it stops at either end, its time back at 0. Playing a clip whose
+// time stands at its end (and whose speed is not negative) starts it over.
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public sealed class AnimationClip : Object
+    {
+        /// <summary>Seconds; set by the host.</summary>
+        public float length { get; set; }
+    }
+
+    public sealed class AnimationState
+    {
+        internal readonly AnimationClip clip;
+        internal bool playing;
+
+        internal AnimationState(AnimationClip clip) { this.clip = clip; }
+
+        public float time { get; set; }
+        public float speed { get; set; } = 1;
+        public float length { get { return clip.length; } }
+    }
+
+    public sealed class Animation : Behaviour
+    {
+        readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+
+        /// <summary>The default clip; the host adds it with AddClip too.</summary>
+        public AnimationClip clip { get; set; }
+
+        public AnimationState this[string name]
+        {
+            get { AnimationState state; return states.TryGetValue(name, out state) ? state : null; }
+        }
+
+        public void AddClip(AnimationClip clip, string newName)
+        {
+            states[newName] = new AnimationState(clip);
+        }
+
+        /// <summary>Plays the named clip alone.</summary>
+        public bool Play(string animation)
+        {
+            AnimationState state = this[animation];
+            if (state == null)
+            {
+                Debug.LogWarning("Animation on " + name + " has no clip " + animation + " to play");
+                return false;
+            }
+            foreach (AnimationState other in states.Values)
+                other.playing = false;
+            if (state.speed >= 0 && state.time >= state.length)
+                state.time = 0;
+            state.playing = true;
+            return true;
+        }
+
+        public bool IsPlaying(string name)
+        {
+            AnimationState state = this[name];
+            return state != null && state.playing;
+        }
+
+        internal void Advance(float deltaTime)
+        {
+            foreach (AnimationState state in states.Values.Where(s => s.playing))
+            {
+                state.time += state.speed * deltaTime;
+                if (state.time >= state.length || state.time <= 0)
+                {
+                    state.playing = false;
+                    state.time = 0;
+                }
+            }
+        }
+    }
+
+    public sealed class AudioClip : Object
+    {
+    }
+
+    public sealed class AudioSource : Behaviour
+    {
+        public AudioClip clip { get; set; }
+        public bool isPlaying { get; private set; }
+
+        public void Play() { isPlaying = clip != null; }
+    }
+
+    public class Texture : Object
+    {
+    }
+
+    public sealed class MovieTexture : Texture
+    {
+        public bool loop { get; set; }
+        public bool isPlaying { get; private set; }
+
+        public void Play() { isPlaying = true; }
+
+        public void Stop() { isPlaying = false; }
+    }
+
+    public sealed class Material : Object
+    {
+        public Texture mainTexture { get; set; }
+    }
+
+    public class Renderer : Component
+    {
+        public bool enabled { get; set; } = true;
+        public Material material { get; set; } = new Material();
+    }
+
+    public sealed class Sprite : Object
+    {
+    }
+
+    public sealed class SpriteRenderer : Renderer
+    {
+        public Sprite sprite { get; set; }
+    }
+
+    public sealed class Canvas : Behaviour
+    {
+    }
+}

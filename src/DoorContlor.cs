@@ -51,7 +51,7 @@ public class DoorContlor : MonoBehaviour {
         GameObject.Find("ClosedDoorBox2").GetComponent<Collider>().isTrigger = false;
         GameObject.Find("ClosedDoorBox2").GetComponent<Collider>().enabled = false;
             audioSource.clip = OpenSound; audioSource.Play();
-            GetComponent<Animation>()[GetComponent<Animation>().clip.name].time = GetComponent<Animation>().clip.length;
+            GetComponent<Animation>()[GetComponent<Animation>().clip.name].time = 0;
             GetComponent<Animation>()[GetComponent<Animation>().clip.name].speed = 1;
                 _anim.Play("fence_open");                
                         

@@ -19,7 +19,7 @@ public class EnemyTests
         zombie.AddComponent<BoxCollider>().size = new Vector3(20, 20, 20);
         zombie.GetComponent<BoxCollider>().isTrigger = true;
         zombie.AddComponent<NavMeshAgent>().speed = 10;
-        World.Clips(zombie, "Zombie_Stop", "Zombie_Shout", "Zombie_Run");
+        World.Clips(zombie, "Zombie_Stop", "Zombie_Shout", "Zombie_Run").clip.wrapMode = WrapMode.Loop;
         zombie.AddComponent<AudioSource>();
         Enemy enemy = zombie.AddComponent<Enemy>();
         enemy.target = player;

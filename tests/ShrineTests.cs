@@ -65,6 +65,7 @@ public class ShrineTests
         Assert.True(sound.isPlaying && sound.clip.name == "hasami");
         Assert.False(World.Get<BoxCollider>("ClosedDoorBox").enabled || World.Get<Collider>("ClosedDoorBox2").enabled);
         Assert.True(World.Get<Animation>("fence").IsPlaying("fence_open"));
+        Assert.True(World.Get<Animation>("fence")["fence_open"].time < 0.1f);
         Assert.Equal("open", World.Get<AudioSource>("fence").clip.name);
         Assert.Equal(1, Collection_count.Collect_Count);
         Assert.Equal(1, Collection_count.Collect8);

@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine, written for this project: animation, sound, renderers, movies,
 // sprites and canvases, as state only; nothing is drawn or heard. A clip plays once: its time runs
-// at its speed each frame and it stops at either end, its time back at 0. Playing a clip whose
-// time stands at its end (and whose speed is not negative) starts it over.
+// at its speed each frame and it stops at either end, its time back at 0; a clip whose wrapMode is
+// Loop wraps round instead. Play starts from the time that the clip's state stands at.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -11,6 +11,16 @@ namespace UnityEngine
     {
         /// <summary>Seconds; set by the host.</summary>
         public float length { get; set; }
+
+        /// <summary>Set by the host; Loop for a clip that repeats.</summary>
+        public WrapMode wrapMode { get; set; }
+    }
+
+    public enum WrapMode
+    {
+        Default,
+        Once,
+        Loop
     }
 
     public sealed class AnimationState
@@ -53,8 +63,6 @@ namespace UnityEngine
             }
             foreach (AnimationState other in states.Values)
                 other.playing = false;
-            if (state.speed >= 0 && state.time >= state.length)
-                state.time = 0;
             state.playing = true;
             return true;
         }
@@ -70,7 +78,9 @@ namespace UnityEngine
             foreach (AnimationState state in states.Values.Where(s => s.playing))
             {
                 state.time += state.speed * deltaTime;
-                if (state.time >= state.length || state.time <= 0)
+                if (state.clip.wrapMode == WrapMode.Loop)
+                    state.time = (state.time % state.length + state.length) % state.length;
+                else if (state.time >= state.length || state.time <= 0)
                 {
                     state.playing = false;
                     state.time = 0;

@@ -19,7 +19,6 @@ namespace UnityEngine
     public enum WrapMode
     {
         Default,
-        Once,
         Loop
     }
 

@@ -46,12 +46,12 @@ public class ScreenFit : MonoBehaviour
         // width and grow the height.
         if (screenAspect < localAspect)
 		{
-            // Example for a 1024x768 screen: 960, then 320, then 0.333, giving 960. That is
-            // 1280*768/1024.
-            float Location1 = LocalH * Screen.width / Screen.height;
-            float Location2 = LocalW - Location1;
-            float Location3 = Location2 / Location1;
-            localHeight = LocalH + LocalH * Location3;
+            // Example for a 1024x768 screen: widthAtLocalH 960, missingWidth 320, missingRatio
+            // 0.333, giving 960. That is 1280*768/1024.
+            float widthAtLocalH = LocalH * Screen.width / Screen.height;
+            float missingWidth = LocalW - widthAtLocalH;
+            float missingRatio = missingWidth / widthAtLocalH;
+            localHeight = LocalH + LocalH * missingRatio;
 
         }
         

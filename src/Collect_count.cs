@@ -5,8 +5,6 @@ using UnityEngine.UI;
 /// Shows the shared collected-item count once, when the scene starts.
 /// </summary>
 public class Collect_count : MonoBehaviour {
-	public Collect_count(){
-	}
 	// Use this for initialization
 	void Start () {
 

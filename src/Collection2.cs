@@ -4,10 +4,6 @@ using UnityEngine;
 /// Hides an item already collected in an earlier visit, using the static counter.
 /// </summary>
 public class Collection2 : MonoBehaviour {
-    public Collection2()
-    {
-        
-    }
 	// Use this for initialization
 	void Start () {
 	    if(Collection_count.Collect2 >= 1)

@@ -4,10 +4,6 @@ using UnityEngine;
 /// Hides an item already collected in an earlier visit, using the static counter.
 /// </summary>
 public class Collection3 : MonoBehaviour {
-    public Collection3()
-    {
-        
-    }
 	// Use this for initialization
 	void Start () {
 	    if(Collection_count.Collect3 >= 1)

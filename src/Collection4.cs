@@ -4,10 +4,6 @@ using UnityEngine;
 /// Hides an item already collected in an earlier visit, using the static counter.
 /// </summary>
 public class Collection4 : MonoBehaviour {
-    public Collection4()
-    {
-        
-    }
 	// Use this for initialization
 	void Start () {
 	    if(Collection_count.Collect4 >= 1)

@@ -4,10 +4,6 @@ using UnityEngine;
 /// Hides an item already collected in an earlier visit, using the static counter.
 /// </summary>
 public class Collection6 : MonoBehaviour {
-    public Collection6()
-    {
-        
-    }
 	// Use this for initialization
 	void Start () {
 	    if(Collection_count.Collect6 >= 1)

@@ -1,12 +1,12 @@
 using UnityEngine;
 using UnityEngine.UI;
 
+/// <summary>
+/// Unlocks the cursor and keeps it visible every frame, overriding any other script that locks
+/// it.
+/// </summary>
 public class Cursol_cont : MonoBehaviour {
 
-	/// <summary>
-	/// Unlocks the cursor and keeps it visible every frame, overriding any other script that locks
-	/// it.
-	/// </summary>
 	CursorLockMode wantedMode = CursorLockMode.None;
 	// Use this for initialization
 	void Start () {

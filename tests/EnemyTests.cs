@@ -36,7 +36,7 @@ public class EnemyTests
     }
 
     [Fact]
-    public void Job14_ZombieIdlesUntilTouchedThenShoutsAndChasesASecondLater()
+    public void ZombieIdlesUntilTouchedThenShoutsAndChasesASecondLater()
     {
         Enemy enemy = Zombie(false, -50);
         Animation animation = enemy.GetComponent<Animation>();
@@ -129,7 +129,7 @@ public class EnemyTests
     }
 
     [Fact]
-    public void Job15_BossEventPlacesPlayerFreesHimThenBossChasesAndCatches()
+    public void BossEventPlacesPlayerFreesHimThenBossChasesAndCatches()
     {
         World.New();
         Collection_count.Collect_Count = 1;
@@ -179,7 +179,7 @@ public class EnemyTests
     }
 
     [Fact]
-    public void Job16_DeathsByZombieAndBossAreCountedAndShownOnResult()
+    public void DeathsByZombieAndBossAreCountedAndShownOnResult()
     {
         Zombie(false, -3);
         Host.Run(1.5f);
@@ -218,7 +218,7 @@ public class EnemyTests
     }
 
     [Fact]
-    public void Job16_ResultShowsTimesFoundPlayTimeAndItemsOrPlaceholders()
+    public void ResultShowsTimesFoundPlayTimeAndItemsOrPlaceholders()
     {
         World.New();
         World.Make("Clock").AddComponent<Total_clear_time>();

@@ -7,7 +7,7 @@ using Xunit;
 public class ScreenTests
 {
     [Fact]
-    public void Job01_SplashLoadsTitleAfterThreeSeconds()
+    public void SplashLoadsTitleAfterThreeSeconds()
     {
         World.New();
         World.Make("Splash").AddComponent<Splash>();
@@ -37,7 +37,7 @@ public class ScreenTests
     }
 
     [Fact]
-    public void Job02_StartShowsProgressThenSwitchesTwoSecondsAfterFullLoad()
+    public void StartShowsProgressThenSwitchesTwoSecondsAfterFullLoad()
     {
         World.New();
         Text loading = LoadingScreen();
@@ -60,7 +60,7 @@ public class ScreenTests
     }
 
     [Fact]
-    public void Job03_QuitConfirmationHidesShowsHidesAndQuits()
+    public void QuitConfirmationHidesShowsHidesAndQuits()
     {
         World.New();
         GameObject confirm = World.Make("Button");
@@ -95,7 +95,7 @@ public class ScreenTests
     }
 
     [Fact]
-    public void Job04_StoryVoiceAtEightThenLoadsFromFourteenAndSwitchesFiveAfterFull()
+    public void StoryVoiceAtEightThenLoadsFromFourteenAndSwitchesFiveAfterFull()
     {
         World.New();
         Text loading = LoadingScreen();
@@ -116,7 +116,7 @@ public class ScreenTests
     }
 
     [Fact]
-    public void Job05_MissionImageGivesWayToFirstLineAfterFourSeconds()
+    public void MissionImageGivesWayToFirstLineAfterFourSeconds()
     {
         World.New();
         Image mission = World.Picture("mission_img", true);
@@ -139,7 +139,7 @@ public class ScreenTests
     }
 
     [Fact]
-    public void Job17_EndingPlaysStopsAt24AndGoesToResultAt25OrAtOnce()
+    public void EndingPlaysStopsAt24AndGoesToResultAt25OrAtOnce()
     {
         World.New();
         GameObject screen = World.Make("Ending");
@@ -167,7 +167,7 @@ public class ScreenTests
     }
 
     [Fact]
-    public void Job18_GameOverMoviePlays()
+    public void GameOverMoviePlays()
     {
         World.New();
         GameObject screen = World.Make("GameOver");
@@ -179,7 +179,7 @@ public class ScreenTests
     }
 
     [Fact]
-    public void Job19_ScreenFitKeepsReferenceAreaAtWideAndNarrowScreens()
+    public void ScreenFitKeepsReferenceAreaAtWideAndNarrowScreens()
     {
         World.New();
         Camera wide = World.Make("Wide").AddComponent<Camera>();
@@ -193,7 +193,7 @@ public class ScreenTests
     }
 
     [Fact]
-    public void Job20_NumSpriteShowsTheDigitsSprite()
+    public void NumSpriteShowsTheDigitsSprite()
     {
         World.New();
         GameObject digit = World.Make("Digit");
@@ -208,7 +208,7 @@ public class ScreenTests
     }
 
     [Fact]
-    public void Job21_CursorStaysUnlockedAndVisible()
+    public void CursorStaysUnlockedAndVisible()
     {
         World.New();
         World.Make("Cursor").AddComponent<Cursol_cont>();
@@ -222,7 +222,7 @@ public class ScreenTests
     }
 
     [Fact]
-    public void Job22_ButtonLoadsNextScene()
+    public void ButtonLoadsNextScene()
     {
         World.New();
         World.Make("Change").AddComponent<SceneChange>().nextSceneName = "Title";
@@ -234,7 +234,7 @@ public class ScreenTests
     }
 
     [Fact]
-    public void Job23_AnimtestButtonsPlayTheirClips()
+    public void AnimtestButtonsPlayTheirClips()
     {
         World.New();
         GameObject model = World.Make("Model");
@@ -251,7 +251,7 @@ public class ScreenTests
     }
 
     [Fact]
-    public void Job24_ImageHidesAtStart()
+    public void ImageHidesAtStart()
     {
         World.New();
         Image image = World.Picture("Image", true);

@@ -57,7 +57,7 @@ public class ShrineTests
     }
 
     [Fact]
-    public void Job07_RelicOpensFenceCountsShowsPopupAndStopsPlayer()
+    public void RelicOpensFenceCountsShowsPopupAndStopsPlayer()
     {
         Shrine();
         World.ClickAt(0, 0);
@@ -78,7 +78,7 @@ public class ShrineTests
     }
 
     [Fact]
-    public void Job08_ClosingPopupStartsItsLineAndGivesControlBack()
+    public void ClosingPopupStartsItsLineAndGivesControlBack()
     {
         Room();
         Canvas popup = World.Popup("ItemPopup_key", 3, true);
@@ -96,7 +96,7 @@ public class ShrineTests
     }
 
     [Fact]
-    public void Job09_FenceClosesBehindPlayerAndBlockersTurnOn()
+    public void FenceClosesBehindPlayerAndBlockersTurnOn()
     {
         Shrine();
         GameObject.Find("FPSController").transform.position = new Vector3(40, 0, 0);
@@ -112,7 +112,7 @@ public class ShrineTests
     }
 
     [Fact]
-    public void Job09_DialogueMovesOnAfterFenceClosesAndAtSecondBox()
+    public void DialogueMovesOnAfterFenceClosesAndAtSecondBox()
     {
         Shrine();
         World.Get<TextController>("Serif1").enabled = true;
@@ -134,7 +134,7 @@ public class ShrineTests
     }
 
     [Fact]
-    public void Job10_KeyAndSyringeHideShowInInventoryAndOpenPopups()
+    public void KeyAndSyringeHideShowInInventoryAndOpenPopups()
     {
         Room();
         foreach (string item in new[] { "Key", "Syringe" })
@@ -169,7 +169,7 @@ public class ShrineTests
     }
 
     [Fact]
-    public void Job11_ItemHidesCountsOnceAndOpensItsPopupAndResetZeroesAll()
+    public void ItemHidesCountsOnceAndOpensItsPopupAndResetZeroesAll()
     {
         Items();
         Host.Step();
@@ -211,7 +211,7 @@ public class ShrineTests
     }
 
     [Fact]
-    public void Job12_DoorsAndFurnitureOpenOnceWithTheirSoundsAndNothingShowsASecond()
+    public void DoorsAndFurnitureOpenOnceWithTheirSoundsAndNothingShowsASecond()
     {
         TouchAction touch = Room();
         var things = new[]
@@ -255,7 +255,7 @@ public class ShrineTests
     }
 
     [Fact]
-    public void Job13_DrawerOpensThenClosesBackwardsFromItsEnd()
+    public void DrawerOpensThenClosesBackwardsFromItsEnd()
     {
         World.New();
         World.MainCamera();
